@@ -65,6 +65,13 @@ public class BezierPath : MonoBehaviour
 				this.PathPoints.Remove(pathPoint);
 			}
 		}
+		foreach (PathPoint pathPoint in base.GetComponentsInChildren<PathPoint>())
+		{
+			if (!this.PathPoints.Contains(pathPoint))
+			{
+				this.PathPoints.Add(pathPoint);
+			}
+		}
 		if (this.PathPoints.Count <= 0)
 		{
 			Debug.LogWarning("You cannot have an empty BezierPath. Remove the top node if you wanted to destroy it, or undo your deletion.");
