@@ -23,6 +23,21 @@ public class BezierPath : MonoBehaviour
 	private void OnDrawGizmos()
 	{
 		this.UpdateBezierCurves();
+		Gizmos.matrix = Matrix4x4.identity;
+		Gizmos.color = this.LineColor;
+		for (int i = 0; i < this.PathPoints.Count - 1; i++)
+		{
+			BezierCurve bc = this.PathPoints[i].BezierCurve;
+			for (int j = 0; j < this.LineSegmentsPerCurve; j++)
+			{
+				Gizmos.DrawLine(this.CalculateBezierPoint((float)j / this.LineSegmentsPerCurve, bc), this.CalculateBezierPoint((float)(j + 1) / this.LineSegmentsPerCurve, bc));
+			}
+			if (this.ShowLineHandles)
+			{
+				Gizmos.DrawLine(bc.p1, bc.h1);
+				Gizmos.DrawLine(bc.p2, bc.h2);
+			}
+		}
 	}
 
 	private void Rebuild()

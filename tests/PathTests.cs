@@ -81,6 +81,14 @@ public class PathTests
 		{
 			Assert.Contains("DrawCube " + this.path.Color + " at " + new Vector3(4f * i, i % 2, 0f) + " size", this.output.ToString());
 		}
+		string[] lines = this.output.ToString().Split("DrawLine " + this.path.LineColor + " from ");
+		Assert.Equal(2 * 20 + 1, lines.Length);
+		Assert.StartsWith("(0.00, 0.00, 0.00)", lines[1]);
+		Assert.EndsWith("to (8.00, 0.00, 0.00)" + Environment.NewLine, lines[40]);
+		this.path.ShowLineHandles = true;
+		this.output.GetStringBuilder().Clear();
+		this.pathObject.SendMessage("OnDrawGizmos");
+		Assert.Equal(2 * 22 + 1, this.output.ToString().Split("DrawLine " + this.path.LineColor).Length);
 		this.output.GetStringBuilder().Clear();
 		this.pathObject.SendMessage("Debug01");
 		Assert.StartsWith("Point0 " + this.path.PathPoints[0].BezierCurve + Environment.NewLine + "Point1 ", this.output.ToString());

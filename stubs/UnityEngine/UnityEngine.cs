@@ -196,6 +196,8 @@ namespace UnityEngine
 	public struct Matrix4x4
 	{
 		internal Vector3 offset;
+
+		public static readonly Matrix4x4 identity = new Matrix4x4();
 	}
 
 	public static class Gizmos
@@ -207,6 +209,11 @@ namespace UnityEngine
 		public static void DrawCube(Vector3 center, Vector3 size)
 		{
 			Console.WriteLine("DrawCube " + Gizmos.color + " at " + (center + Gizmos.matrix.offset) + " size " + size);
+		}
+
+		public static void DrawLine(Vector3 from, Vector3 to)
+		{
+			Console.WriteLine("DrawLine " + Gizmos.color + " from " + (from + Gizmos.matrix.offset) + " to " + (to + Gizmos.matrix.offset));
 		}
 	}
 
