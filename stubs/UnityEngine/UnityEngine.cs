@@ -3,6 +3,7 @@
 #pragma warning disable 660, 661
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -174,7 +175,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format("({0:F2}, {1:F2}, {2:F2})", this.x, this.y, this.z);
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", this.x, this.y, this.z);
 		}
 	}
 
@@ -188,7 +189,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format("RGBA({0}, {1}, {2}, {3})", this.r, this.g, this.b, this.a);
+			return string.Format(CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", this.r, this.g, this.b, this.a);
 		}
 	}
 
