@@ -29,7 +29,7 @@ pathObject.SendMessage("OnDrawGizmos");
 pathObject.SendMessage("Start");
 // The context menu "Print PathPointOrder".
 pathObject.SendMessage("Debug01");
-Time.deltaTime = 0.2f;
+Time.deltaTime = 0.25f;
 for (int frame = 1; frame <= 12; frame++)
 {
 	mover.SendMessage("Update");
