@@ -106,30 +106,26 @@ public class BezierPath : MonoBehaviour
 
 	public Vector3 CalculateBezierPoint(float t, BezierCurve bc)
 	{
-		Vector3 p = bc.p1;
-		Vector3 p2 = bc.p2;
-		Vector3 h = bc.h1;
-		Vector3 h2 = bc.h2;
-		float num = 1f - t;
-		float num2 = t * t;
-		float num3 = num * num;
-		float num4 = num3 * num;
-		float num5 = num2 * t;
+		float u = 1f - t;
+		float tt = t * t;
+		float uu = u * u;
+		float uuu = uu * u;
+		float ttt = tt * t;
 		// Bernstein weights. At t 0.5 they are 0.125, 0.375, 0.375 and 0.125.
-		Vector3 vector = num4 * p;
-		vector += 3f * num3 * t * h;
-		vector += 3f * num * num2 * h2;
-		return vector + num5 * p2;
+		Vector3 point = uuu * bc.p1;
+		point += 3f * uu * t * bc.h1;
+		point += 3f * u * tt * bc.h2;
+		return point + ttt * bc.p2;
 	}
 
 	public Vector3 GetPositionOnPath(float t)
 	{
 		// The integer part picks the curve and the fraction is the local t. For example, 2.25 is
 		// curve 2 at 0.25.
-		t = Mathf.Clamp(t, 0f, (float)(this.PathPoints.Count - 1));
-		int num = (int)t;
-		BezierCurve bc = this.PathPoints[num].BezierCurve;
-		return this.CalculateBezierPoint(t - (float)num, bc);
+		t = Mathf.Clamp(t, 0f, this.PathPoints.Count - 1);
+		int index = (int)t;
+		BezierCurve bc = this.PathPoints[index].BezierCurve;
+		return this.CalculateBezierPoint(t - index, bc);
 	}
 
 	[ContextMenu("Update Bezier Curves")]
