@@ -45,12 +45,12 @@ public class BezierPath : MonoBehaviour
 		List<PathPoint> list = new List<PathPoint>(this.PathPoints);
 		foreach (PathPoint pathPoint in list)
 		{
-			PathPoint pathPoint2 = pathPoint.gameObject.AddComponent<PathPoint>();
-			pathPoint2.Point = pathPoint.Point;
-			pathPoint2.Tangent = pathPoint.Tangent;
-			pathPoint2.Handle = pathPoint.Handle;
+			PathPoint replacement = pathPoint.gameObject.AddComponent<PathPoint>();
+			replacement.Point = pathPoint.Point;
+			replacement.Tangent = pathPoint.Tangent;
+			replacement.Handle = pathPoint.Handle;
 			UnityEngine.Object.DestroyImmediate(pathPoint);
-			this.PathPoints.Add(pathPoint2);
+			this.PathPoints.Add(replacement);
 		}
 	}
 
